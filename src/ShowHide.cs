@@ -1,0 +1,53 @@
+using UnityEngine;
+
+public class ShowHide : MonoBehaviour
+{
+    public GameObject[] menu;
+    public GameObject btn1;
+    public GameObject btn2;
+    bool b = false;
+    int i;
+
+    void Update() {
+
+        // Rebuilt every frame. Both buttons show while any menu object is active. With an empty
+        // menu array, they stay hidden.
+        b = false;
+
+        foreach (GameObject m in menu) {
+
+            if (m.activeSelf)
+            {
+                b = true;
+            }
+        }
+
+        if (b)
+        {
+            // The activeSelf checks skip redundant SetActive calls each frame.
+            if (!btn1.activeSelf)
+            {
+                btn1.SetActive(true);
+
+            }
+            if (!btn2.activeSelf)
+            {
+                btn2.SetActive(true);
+            }
+        }
+        else 
+        {
+            if (btn1.activeSelf)
+            {
+                btn1.SetActive(false);
+
+            }
+            if (btn2.activeSelf)
+            {
+                btn2.SetActive(false);
+            }
+        }
+
+    }
+
+}
