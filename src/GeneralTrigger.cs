@@ -128,6 +128,8 @@ public class GeneralTrigger: MonoBehaviour {
 				StuffG.transform.position = objectHit.transform.position;
 				StuffG.transform.rotation = objectHit.transform.rotation;
 				StuffG.gameObject.GetComponent<Rigidbody> ().isKinematic = true;
+				OnButton.SetActive (true);
+				OffButton.SetActive (false);
 				Nesu = false;
 				StuffG = null;
 				objectHit = null;
@@ -156,7 +158,7 @@ public class GeneralTrigger: MonoBehaviour {
 				StuffG.gameObject.layer = 8;
 				if (objectHit.name == "AnchorSoda") 
 				{	
-					if (StuffG.name == "EmptyGlass") 
+					if (StuffG.name == "EmptyGlass" || StuffG.name == "EmptyGlass(Clone)") 
 					{
 						GM.SoundPlay ("Napitok");
 					}
@@ -165,7 +167,7 @@ public class GeneralTrigger: MonoBehaviour {
                     ForOldObject = StuffG;
 					// Only a filled glass counts toward the order and gives one point; an empty
 					// glass is just placed to be filled.
-					if (StuffG.name !="EmptyGlass")
+					if (StuffG.name !="EmptyGlass" && StuffG.name != "EmptyGlass(Clone)")
 					{
 					if (ForYourGamburger == null)
 					{
@@ -224,6 +226,7 @@ public class GeneralTrigger: MonoBehaviour {
 					StuffG.transform.position = objectHit.transform.position;
 					StuffG.transform.rotation = new Quaternion (0, 0, 0, 0);
 					StuffG.gameObject.GetComponent<Rigidbody> ().isKinematic = true;
+					objectHit.GetComponent<FryerCrudes> ().OnPlate = StuffG;
 					objectHit.GetComponent<FryerCrudes> ().FryingGo ();
 				}
 			}

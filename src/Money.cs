@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Money : MonoBehaviour
+{
+    public int YourMoney;
+    public int AngryCustumers;
+}
