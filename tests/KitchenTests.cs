@@ -56,10 +56,10 @@ public class KitchenTests
     public void ClockDigitsSplitMinutesTensAndSeconds()
     {
         Open();
-        k.CC.GamburgerTimer = 125.7f;
+        k.CC.GamburgerTimer = 167.7f;
         k.CC.Minutes = 2;
         Do("wait 0.02");
-        Assert.Equal(new[] { 2, 0, 5 }, new[] { k.CC.NumbersMinutes, k.CC.NumbersSecondTen, k.CC.NumbersSecond }.Select(d => Array.FindIndex(d, g => g.activeSelf)));
+        Assert.Equal(new[] { 2, 4, 7 }, new[] { k.CC.NumbersMinutes, k.CC.NumbersSecondTen, k.CC.NumbersSecond }.Select(d => Array.FindIndex(d, g => g.activeSelf)));
         Assert.Single(k.CC.NumbersSecond, g => g.activeSelf);
     }
 
@@ -235,16 +235,24 @@ public class KitchenTests
     }
 
     [Fact]
-    public void PauseStopsTimeAndShowsTheChannelLinks()
+    public void PauseStopsTimeUntilResumed()
     {
         Open();
         Do("click pause", "wait 0.1");
         Assert.Equal(0, Time.timeScale);
-        Assert.True(k.GM.PauseMenu.activeSelf && Exists("UrlButton"));
-        Assert.Contains("OpenURL https://www.youtube.com/channel/", Output(() => Do("click url", "click youtube")));
+        Assert.True(k.GM.PauseMenu.activeSelf);
         Do("click resume", "wait 0.1");
         Assert.Equal(1, Time.timeScale);
-        Assert.DoesNotContain("OpenURL", Output(() => Do("click url")));
+        Assert.False(k.GM.PauseMenu.activeSelf);
+    }
+
+    [Fact]
+    public void ChannelLinksShowWhileAMenuIsOpenAndPrintTheAddress()
+    {
+        Do("click url", "click pause", "wait 0.1");
+        Assert.Equal(3, Output(() => Do("click url", "click youtube")).Split("OpenURL https://www.youtube.com/channel/").Length);
+        Do("click resume", "wait 0.1");
+        Assert.False(Exists("UrlButton") || Exists("YouTubeButton"));
     }
 
     [Fact]
