@@ -141,6 +141,7 @@ public class Kitchen
             ["url"] = (hide.btn1, hide.btn1.AddComponent<ButtonUrl>().OpenUrl),
             ["youtube"] = (hide.btn2, hide.btn2.AddComponent<ButtonYouTube>().OpenUrlYouTube),
         };
+        Engine.Run(0.02f);
     }
 
     static GameObject Make(string name, float x, float y, float z, GameObject parent = null, string tag = "Untagged", float radius = 0, bool trigger = false)
@@ -228,9 +229,14 @@ public class Kitchen
                 case "no-fill": HeyzapAds.NoFill(); break;
                 case "show": Show(); return;
                 case "click":
-                    if (!clicks.TryGetValue(rest, out var click)) Console.WriteLine("No button " + rest + "; buttons: " + string.Join(", ", clicks.Keys));
-                    else if (!click.button.activeInHierarchy) Console.WriteLine("The " + rest + " button is not on screen");
-                    else click.click();
+                    string refused = !clicks.TryGetValue(rest, out var click) ? "No button " + rest + "; buttons: " + string.Join(", ", clicks.Keys)
+                        : click.button.activeInHierarchy ? null : "The " + rest + " button is not on screen";
+                    if (refused != null)
+                    {
+                        Console.WriteLine(refused);
+                        return;
+                    }
+                    click.click();
                     break;
                 default:
                     Console.WriteLine("Unknown command: " + line + " (look NAME [N], take, put, knife, wait S, click NAME, key U, screen W H, close-ad, no-fill, show, quit)");
