@@ -9,7 +9,7 @@ using UnityEngine.UI;
 
 public class Kitchen
 {
-    public GameObject Player, Buttons;
+    public GameObject Player;
     public Money Money;
     public GeneralTrigger GT;
     public GameManager GM;
@@ -124,12 +124,12 @@ public class Kitchen
         GameObject clock = Make("OrderClock", 0, 2.5f, 5);
         (CC.NumbersMinutes, CC.NumbersSecondTen, CC.NumbersSecond) = (Digits("minutes", 7, clock), Digits("seconds ten", 6, clock), Digits("seconds", 10, clock));
 
-        Buttons = Make("Screen", 0, 0, 0);
+        GameObject screen = Make("Screen", 0, 0, 0);
         Make("Ads", 0, 0, 0).AddComponent<GBNHZinit>().gameObject.AddComponent<GBNHZCrosspromoShow>();
-        var hide = Buttons.AddComponent<ShowHide>();
-        (hide.menu, hide.btn1, hide.btn2) = (new[] { GM.PauseMenu }, Make("UrlButton", 0, 0, 0, Buttons), Make("YouTubeButton", 0, 0, 0, Buttons));
+        var hide = screen.AddComponent<ShowHide>();
+        (hide.menu, hide.btn1, hide.btn2) = (new[] { GM.PauseMenu }, Make("UrlButton", 0, 0, 0, screen), Make("YouTubeButton", 0, 0, 0, screen));
         ScreenButtons = new[] { GT.OnButton, GT.OffButton, Make("KnifeButton", -0.5f, -0.6f, 0), Make("PauseButton", 0.8f, 0.8f, 0) };
-        Buttons.AddComponent<Resizer>().btn = ScreenButtons;
+        screen.AddComponent<Resizer>().btn = ScreenButtons;
         clicks = new Dictionary<string, (GameObject, Action)>
         {
             ["yes"] = (Make("YesButton", 0, 0, 0, RC.AreYouSurePanel), () => RC.AreYouSure(1)),
