@@ -84,7 +84,7 @@ public class ActiveButtons : MonoBehaviour
         }
         
         // Finishing needs a cup in OldObject. The cup is destroyed, the drinks spawn, the state
-        // clears, then Switcher runs.
+        // clears, then the machine is switched off.
         if (IsCooking && OldObject != null)
         {
             if (Coffee || Water || Grape || Sprite || Lemonade)
@@ -122,8 +122,11 @@ public class ActiveButtons : MonoBehaviour
 
                     OldObject = null;
 
-                    // If the machine stayed on, OnOff is true here and this switches it off.
-                    Switcher();
+                    // If the machine stayed on, this switches it off.
+                    if (OnOff)
+                    {
+                        Switcher();
+                    }
                 }
             }
         }

@@ -88,10 +88,8 @@ public class BreadButton : MonoBehaviour
             if (FilledBreadTimer <= 10 && !IsDone)
             {
                 Destroy(OldObject);
-                Instantiate(BreadFried, Anchor.transform.position, Quaternion.Euler(-90, 0, 0));
+                OldObject = Instantiate(BreadFried, Anchor.transform.position, Quaternion.Euler(-90, 0, 0));
                 IsDone = true;
-                // Found by clone name, so with several fried breads any one of them may be picked.
-                OldObject = GameObject.Find("BreadFried(Clone)").gameObject;
                 
             }
 
@@ -108,7 +106,10 @@ public class BreadButton : MonoBehaviour
                 TimerText.text = null;
                 IsDone = false;
                 // If the machine stayed on, this switches it off.
-                Switcher();
+                if (OnOff)
+                {
+                    Switcher();
+                }
                
             }
 

@@ -80,10 +80,7 @@ public class CutletButton : MonoBehaviour {
             if (!IsDone)
             {
                 Destroy(OldObject);
-                Instantiate(CutletFried, Anchor.transform.position, new Quaternion(0, 0, 0,0));
-                // Finds the clone by name, which picks up any object with that name, not
-                // necessarily the one just created.
-                OldObject = GameObject.Find("CutletFried(Clone)").gameObject;
+                OldObject = Instantiate(CutletFried, Anchor.transform.position, Quaternion.identity);
                 IsDone = true;
             }
             // At zero the patty is removed only if it is still on the anchor, and the button is
@@ -98,7 +95,10 @@ public class CutletButton : MonoBehaviour {
                 TimerText.text = null;
                 OldObject = null;
                 IsDone = false;
-                Switcher();
+                if (OnOff)
+                {
+                    Switcher();
+                }
             }
         }
     }

@@ -23,11 +23,14 @@ public class FryerCrudes : MonoBehaviour {
         FryerTimer = 20;
     }
     /// <summary>
-    /// Any collider leaving the trigger clears OnPlate, whichever object it was.
+    /// The raw fries leaving the trigger clear OnPlate.
     /// </summary>
     public void OnTriggerExit(Collider Col)
     {
-            OnPlate = null;
+            if (Col.gameObject == OnPlate)
+            {
+                OnPlate = null;
+            }
     }
     // Update is called once per frame
     void Update () {

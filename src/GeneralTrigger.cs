@@ -10,8 +10,8 @@ public class GeneralTrigger: MonoBehaviour {
     public Ray ray;
     public Transform objectHit;
 	public Animation clip;
-    private int x = Screen.width / 2;
-    private int y = Screen.height / 2;
+    private int x;
+    private int y;
     public GameObject KnifeG;
 	public GameObject ForStuff;
 	public GameObject StuffG;
@@ -34,6 +34,8 @@ public class GeneralTrigger: MonoBehaviour {
 	}
     // Update is called once per frame
     void Update () {
+            x = Screen.width / 2;
+            y = Screen.height / 2;
             ray = cam.ScreenPointToRay(new Vector3(x, y));
             // Range is 2 units. Objects on layer 8 are ignored, so a glass already placed at the
             // soda anchor cannot be targeted again; layer 9 objects glow.
@@ -67,7 +69,11 @@ public class GeneralTrigger: MonoBehaviour {
     public void StuffOn()
     {	
         // objectHit keeps the last thing aimed at, so this may act on an object that is no longer
-        // under the crosshair.
+        // under the crosshair. After a drop it is null until the raycast hits something.
+        if (objectHit == null)
+        {
+            return;
+        }
         if ((objectHit).transform.gameObject.CompareTag("jingle"))
         {
             if ((objectHit).transform.GetComponent<RefullButtons>())
@@ -83,7 +89,8 @@ public class GeneralTrigger: MonoBehaviour {
         {
             (objectHit).transform.GetComponent<ReturnCostumer>().AreYouSure(0);
         }
-        else if (KnifeOffTimer <= 0 && (objectHit).transform.gameObject.CompareTag("Stuff") && !Nesu )
+        // A layer fixed on the burger has lost its Rigidbody and stays there.
+        else if (KnifeOffTimer <= 0 && (objectHit).transform.gameObject.CompareTag("Stuff") && !Nesu && (objectHit).GetComponent<Rigidbody> () != null)
 		{
 			OnButton.SetActive (false);
 			OffButton.SetActive (true);
@@ -121,10 +128,12 @@ public class GeneralTrigger: MonoBehaviour {
 		}
 		else if (StuffG.name == "TrashGlass") 
 		{
-			// A dropped empty glass can only be put back by washing it at the lettuce sink.
+			// A dropped empty glass can only be put back by washing it at the lettuce sink, and is
+			// an empty glass again.
 			if (objectHit.name == "AnchorLettuce") 
 			{
 				GM.SoundPlay ("moyka");
+				StuffG.name = "EmptyGlass";
 				StuffG.transform.position = objectHit.transform.position;
 				StuffG.transform.rotation = objectHit.transform.rotation;
 				StuffG.gameObject.GetComponent<Rigidbody> ().isKinematic = true;
@@ -154,10 +163,10 @@ public class GeneralTrigger: MonoBehaviour {
 			}
 			else if (StuffG.name =="EmptyGlass" || StuffG.name == "EmptyGlass(Clone)" || StuffG.name == "glass of water(Clone)" || StuffG .name == "glass with Sprite(Clone)" || StuffG.name == "glass with Grape(Clone)" || StuffG.name == "glass of coffee(Clone)")
 			{
-				// Layer 8 keeps the glass out of later raycasts.
-				StuffG.gameObject.layer = 8;
 				if (objectHit.name == "AnchorSoda") 
 				{	
+					// Layer 8 keeps the glass out of later raycasts.
+					StuffG.gameObject.layer = 8;
 					if (StuffG.name == "EmptyGlass" || StuffG.name == "EmptyGlass(Clone)") 
 					{
 						GM.SoundPlay ("Napitok");
@@ -211,7 +220,7 @@ public class GeneralTrigger: MonoBehaviour {
 				{
 					GM.SoundPlay ("Zharka");
 					StuffG.transform.position = objectHit.transform.position;
-					StuffG.transform.rotation = new Quaternion (0, 0, 0, 0);
+					StuffG.transform.rotation = Quaternion.identity;
 					StuffG.gameObject.GetComponent<Rigidbody> ().isKinematic = true;
 					objectHit.transform.GetComponent<Anchor> ().button.GetComponent<BreadButton> ().Switcher ();
 					objectHit.transform.GetComponent<Anchor> ().button.GetComponent<BreadButton> ().OldObject = StuffG;
@@ -224,7 +233,7 @@ public class GeneralTrigger: MonoBehaviour {
 				{
 					GM.SoundPlay ("Fritur");
 					StuffG.transform.position = objectHit.transform.position;
-					StuffG.transform.rotation = new Quaternion (0, 0, 0, 0);
+					StuffG.transform.rotation = Quaternion.identity;
 					StuffG.gameObject.GetComponent<Rigidbody> ().isKinematic = true;
 					objectHit.GetComponent<FryerCrudes> ().OnPlate = StuffG;
 					objectHit.GetComponent<FryerCrudes> ().FryingGo ();
@@ -272,7 +281,7 @@ public class GeneralTrigger: MonoBehaviour {
 					else if (bulochka >= 1 && bulochka <= 5) 
 					{
 						StuffG.transform.position = objectHit.transform.position;
-						StuffG.transform.rotation = new Quaternion (0,0,0,0);
+						StuffG.transform.rotation = Quaternion.identity;
 						Destroy (StuffG.gameObject.GetComponent<Rigidbody>());
 						if (StuffG.name == "CutletFried(Clone)")
 						{
@@ -340,7 +349,7 @@ public class GeneralTrigger: MonoBehaviour {
     {		
     	// Cannot slice while carrying something or while the knife animation from the last cut is
     	// still running.
-    	if (KnifeOffTimer <= 0 && objectHit.gameObject.CompareTag("Slised") && !Nesu)
+    	if (KnifeOffTimer <= 0 && objectHit != null && objectHit.gameObject.CompareTag("Slised") && !Nesu)
 		{
 			KnifeOffTimer = KnifeAnimLength;
 			(objectHit).transform.GetComponent<Slised>().SlisedKnife();

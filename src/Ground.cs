@@ -16,13 +16,13 @@ public class Ground : MonoBehaviour {
         if (Coll.gameObject.CompareTag("Stuff"))
         {
 			Debug.Log (Coll.gameObject.name);
-            if (Coll.gameObject.name != "EmptyGlass")
+            if (Coll.gameObject.name != "EmptyGlass" && Coll.gameObject.name != "EmptyGlass(Clone)")
 			{
 				Coll.gameObject.name = "Trash";
 				Coll.gameObject.transform.parent = null;
 				Coll.gameObject.layer = 9;
             }
-			else if (Coll.gameObject.name == "EmptyGlass") 
+			else if (Coll.gameObject.name == "EmptyGlass" || Coll.gameObject.name == "EmptyGlass(Clone)") 
 			{
 				Coll.gameObject.name = "TrashGlass";
 				Coll.gameObject.transform.parent = null;

@@ -133,6 +133,8 @@ public class KitchenTests
         Do("wait 8.1");
         Assert.False(Exists("CutletFried(Clone)"));
         Assert.False(k.Griddle.IsCooking || k.Griddle.OnOff);
+        Do("look Cutlet", "take", "look AnchorCutlet", "put", "wait 1", "look Cutlet 2", "take", "look AnchorCutlet", "put", "wait 25");
+        Assert.False(k.Griddle.IsCooking || k.Griddle.OnOff);
     }
 
     [Fact]
@@ -146,6 +148,8 @@ public class KitchenTests
         Assert.Equal(("-02", Color.red), (k.Toaster.TimerText.text, k.Toaster.TimerText.color));
         Do("wait 3.1");
         Assert.False(Exists("BreadFried(Clone)") || k.Toaster.IsCooking);
+        Do("look Bread", "take", "look AnchorBread", "put", "wait 1", "look Bread 2", "take", "look AnchorBread", "put", "wait 20");
+        Assert.False(k.Toaster.IsCooking || k.Toaster.OnOff);
     }
 
     [Fact]
@@ -164,13 +168,15 @@ public class KitchenTests
         Open();
         Do("look tomato", "knife", "wait 1", "look tomato sliced", "take", "look AnchorGamburger", "put");
         Assert.Equal(0, k.GT.bulochka);
-        Do("look Bread", "take", "look AnchorBread", "put", "wait 10", "look BreadFried(Clone)", "take", "look AnchorGamburger", "put");
-        Assert.Equal((1, Ingr.BulkaDno), (k.GT.bulochka, k.FG.YourHamburger[0]));
-        for (int i = 1; i <= 5; i++) Do("look tomato", "knife", "wait 1", "look tomato sliced " + i, "take", "look AnchorGamburger", "put");
+        Do("look Bread", "take", "look AnchorBread", "put", "look Cutlet", "take", "look AnchorCutlet", "put", "wait 10", "look BreadFried(Clone)", "take", "look AnchorGamburger", "put", "look BreadFried(Clone)", "take");
+        Assert.Equal((1, Ingr.BulkaDno, false), (k.GT.bulochka, k.FG.YourHamburger[0], k.GT.Nesu));
+        Do("look CutletFried(Clone)", "take", "look AnchorGamburger", "put");
+        for (int i = 1; i <= 4; i++) Do("look tomato", "knife", "wait 1", "look tomato sliced " + i, "take", "look AnchorGamburger", "put");
         Assert.Equal(6, k.GT.bulochka);
-        Assert.Equal(Enumerable.Repeat(Ingr.Tomato, 5), k.FG.YourHamburger.Skip(1).Take(5));
-        Do("wait 11", "look Bread", "take", "look AnchorBread", "put", "wait 10", "look BreadFried(Clone) 2", "take", "look AnchorGamburger", "put");
+        Assert.Equal(new[] { Ingr.Meat, Ingr.Tomato, Ingr.Tomato, Ingr.Tomato, Ingr.Tomato }, k.FG.YourHamburger.Skip(1).Take(5));
+        Do("wait 16", "look Bread", "take", "look AnchorBread", "put", "wait 10", "look BreadFried(Clone) 2", "take", "look AnchorGamburger", "put");
         Assert.Equal((0, Ingr.BulkaTopchik), (k.GT.bulochka, k.FG.YourHamburger[6]));
+        Do("wait 10", "look Bread", "take", "look AnchorBread", "put", "look Cutlet", "take", "look AnchorCutlet", "put", "wait 25.1");
         Assert.Equal(7, Engine.objects.Count(g => g.transform.parent == k.GT.ForYourGamburger.transform));
     }
 
@@ -194,8 +200,9 @@ public class KitchenTests
     {
         Do("look EmptyGlass", "take", "look AnchorSoda", "put");
         k.Drinks[1].Grape = true;
-        Do("look water", "take", "wait 16");
+        Do("look water", "take", "take", "wait 16");
         Assert.True(Exists("glass of water(Clone)") && Exists("glass with Grape(Clone)"));
+        Assert.False(k.Drinks[1].IsCooking || k.Drinks[1].OnOff);
     }
 
     [Fact]
@@ -222,7 +229,9 @@ public class KitchenTests
     [Fact]
     public void DroppedItemIsTrashForTheCanAndADroppedGlassIsWashed()
     {
-        Do("look Cutlet", "take", "look Bell", "put", "wait 1");
+        Do("look Cutlet", "take", "look Bell", "put");
+        Assert.DoesNotContain("Exception", Output(() => Do("take", "knife")));
+        Do("wait 1");
         Assert.Equal(9, GameObject.Find("Trash").layer);
         Do("look Trash", "take", "look Bell", "put");
         Assert.True(k.GT.Nesu && k.GT.GetInToTheTrash.activeSelf);
@@ -231,7 +240,11 @@ public class KitchenTests
         Do("look EmptyGlass", "take", "look Bell", "put", "wait 1", "look TrashGlass", "take", "look AnchorSoda", "put");
         Assert.True(k.GT.Nesu && k.GT.GetInToTheShower.activeSelf);
         Do("look AnchorLettuce", "put");
-        Assert.False(k.GT.Nesu || k.GT.OffButton.activeSelf);
+        Assert.False(k.GT.Nesu || k.GT.OffButton.activeSelf || Exists("TrashGlass"));
+        Do("look EmptyGlass", "take", "look SodaCounter");
+        k.Player.transform.position = new Vector3(4, 1.5f, 3);
+        Do("wait 0.02", "put", "wait 1", "look EmptyGlass", "take");
+        Assert.True(k.GT.Nesu);
     }
 
     [Fact]

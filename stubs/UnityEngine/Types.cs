@@ -40,6 +40,8 @@ namespace UnityEngine
             this.w = w;
         }
 
+        public static Quaternion identity => new Quaternion(0, 0, 0, 1);
+
         // Degrees, applied in the engine's order: z, then x, then y.
         public static Quaternion Euler(float x, float y, float z) => Axis(0, 1, 0, y) * Axis(1, 0, 0, x) * Axis(0, 0, 1, z);
 
