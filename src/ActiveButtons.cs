@@ -122,7 +122,7 @@ public class ActiveButtons : MonoBehaviour
 
                     OldObject = null;
 
-                    // If the machine stayed on, this switches it off.
+                    // If the machine stayed on, OnOff is true here and this switches it off.
                     if (OnOff)
                     {
                         Switcher();
