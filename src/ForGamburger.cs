@@ -55,11 +55,11 @@ public class ForGamburger : MonoBehaviour {
 		randomBurger.Add (InridientsG[(int)Inridients[4]]);
 		randomBurger.Add (InridientsG[(int)Inridients[5]]);
 		// The sample is stacked in reverse, so the first listed ingredient sits at InstSample[4].
-		ForDel [0] = Instantiate(randomBurger [0],InstSample [4].transform.position, InstSample [0].transform.rotation)as GameObject;
-		ForDel[1] = Instantiate(randomBurger [1],InstSample [3].transform.position, InstSample [0].transform.rotation)as GameObject;
-		ForDel[2] = Instantiate(randomBurger [2], InstSample [2].transform.position, InstSample [0].transform.rotation)as GameObject;
-		ForDel[3] = Instantiate(randomBurger [3],InstSample [1].transform.position, InstSample [0].transform.rotation)as GameObject;
-		ForDel[4] = Instantiate(randomBurger [4], InstSample [0].transform.position, InstSample [0].transform.rotation)as GameObject;
+		ForDel [0] = Instantiate(randomBurger [0],InstSample [4].transform.position, InstSample [0].transform.rotation);
+		ForDel[1] = Instantiate(randomBurger [1],InstSample [3].transform.position, InstSample [0].transform.rotation);
+		ForDel[2] = Instantiate(randomBurger [2], InstSample [2].transform.position, InstSample [0].transform.rotation);
+		ForDel[3] = Instantiate(randomBurger [3],InstSample [1].transform.position, InstSample [0].transform.rotation);
+		ForDel[4] = Instantiate(randomBurger [4], InstSample [0].transform.position, InstSample [0].transform.rotation);
 		// One of the first four Lemonade objects is shown as the ordered drink.
 		Lemonade [Random.Range (0,4)].SetActive (true);
 		YourHamburger = null;

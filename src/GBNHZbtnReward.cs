@@ -11,7 +11,7 @@ public class GBNHZbtnReward : MonoBehaviour
     public void Click()
     {
         Loading.SetActive(true);
-        GameObject request = Instantiate(Request) as GameObject;
+        GameObject request = Instantiate(Request);
         request.GetComponent<GBNHZshowReward>().btn = gameObject;
     }
 

@@ -180,7 +180,7 @@ public class GeneralTrigger: MonoBehaviour {
 					{
 					if (ForYourGamburger == null)
 					{
-						ForYourGamburger = Instantiate (ForYourGamburgerInst)as GameObject;
+						ForYourGamburger = Instantiate (ForYourGamburgerInst);
 						StuffG.transform.parent = ForYourGamburger.transform;
 					}
 					else 
@@ -248,7 +248,7 @@ public class GeneralTrigger: MonoBehaviour {
 					StuffG.gameObject.GetComponent<Rigidbody> ().isKinematic = true;
 					if (ForYourGamburger == null)
 					{
-						ForYourGamburger = Instantiate (ForYourGamburgerInst)as GameObject;
+						ForYourGamburger = Instantiate (ForYourGamburgerInst);
 						StuffG.transform.parent = ForYourGamburger.transform;
 					}
 					else 
@@ -274,7 +274,7 @@ public class GeneralTrigger: MonoBehaviour {
 							Destroy (StuffG.gameObject.GetComponent<Rigidbody> ());
 							bulochka++;
 							// A new holder for the player's order starts with each bottom bun.
-							ForYourGamburger = Instantiate (ForYourGamburgerInst)as GameObject;
+							ForYourGamburger = Instantiate (ForYourGamburgerInst);
 							StuffG.transform.parent = ForYourGamburger.transform;
 						}
 					} 
