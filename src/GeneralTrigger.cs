@@ -44,9 +44,9 @@ public class GeneralTrigger: MonoBehaviour {
 				if (Hit.transform.gameObject.layer != 8) {
 				objectHit = Hit.transform;
 
-				if (Hit.transform != null && (objectHit).transform.gameObject.layer == 9)
+				if (Hit.transform != null && objectHit.gameObject.layer == 9)
 				{
-					(objectHit).transform.GetComponent<Glow>().GlowOn();
+					objectHit.GetComponent<Glow>().GlowOn();
 				}
 				Debug.DrawRay (ray.origin, ray.direction * 1f, new Color (1f, 0.922f, 0.016f, 1.5f));
 			}
@@ -74,36 +74,36 @@ public class GeneralTrigger: MonoBehaviour {
         {
             return;
         }
-        if ((objectHit).transform.gameObject.CompareTag("jingle"))
+        if (objectHit.gameObject.CompareTag("jingle"))
         {
-            if ((objectHit).transform.GetComponent<RefullButtons>())
+            if (objectHit.GetComponent<RefullButtons>())
             {
-                (objectHit).transform.GetComponent<RefullButtons>().Refull();
+                objectHit.GetComponent<RefullButtons>().Refull();
             }
             else
             {
-                (objectHit).transform.GetComponent<OilRefull>().RefullOil();
+                objectHit.GetComponent<OilRefull>().RefullOil();
             }
         }
-        else if ((objectHit).transform.gameObject.CompareTag("jingleRC"))
+        else if (objectHit.gameObject.CompareTag("jingleRC"))
         {
-            (objectHit).transform.GetComponent<ReturnCostumer>().AreYouSure(0);
+            objectHit.GetComponent<ReturnCostumer>().AreYouSure(0);
         }
         // A layer fixed on the burger has lost its Rigidbody and stays there.
-        else if (KnifeOffTimer <= 0 && (objectHit).transform.gameObject.CompareTag("Stuff") && !Nesu && (objectHit).GetComponent<Rigidbody> () != null)
+        else if (KnifeOffTimer <= 0 && objectHit.gameObject.CompareTag("Stuff") && !Nesu && objectHit.GetComponent<Rigidbody> () != null)
 		{
 			OnButton.SetActive (false);
 			OffButton.SetActive (true);
-			StuffG = (objectHit).gameObject;
+			StuffG = objectHit.gameObject;
 			StuffG.transform.position = ForStuff.transform.position;
 			Nesu = true;
 			// Kinematic while carried so physics does not pull it away from the hand.
 			StuffG.GetComponent<Rigidbody> ().isKinematic = true;
 		}
-		else if (KnifeOffTimer <= 0 && (objectHit).transform.gameObject.CompareTag("Button") && !Nesu) 
+		else if (KnifeOffTimer <= 0 && objectHit.gameObject.CompareTag("Button") && !Nesu) 
 		{
-			(objectHit).transform.GetComponent<ActiveButtons> ().Switcher ();
-            (objectHit).transform.GetComponent<ActiveButtons>().OldObject = ForOldObject;
+			objectHit.GetComponent<ActiveButtons> ().Switcher ();
+            objectHit.GetComponent<ActiveButtons>().OldObject = ForOldObject;
 		}
     }
 	public void StuffOff()
@@ -112,7 +112,7 @@ public class GeneralTrigger: MonoBehaviour {
 		// hint is shown and the item stays in hand.
 		if (StuffG.name == "Trash")
 		{
-			if ((objectHit).CompareTag("Trash")) 
+			if (objectHit.CompareTag("Trash")) 
 			{
 				Destroy (StuffG.gameObject);
 				OnButton.SetActive (true);
@@ -153,7 +153,7 @@ public class GeneralTrigger: MonoBehaviour {
 			OnButton.SetActive (true);
 			OffButton.SetActive (false);
 			StuffG.gameObject.GetComponent<Rigidbody> ().isKinematic = false;
-			if ((objectHit).CompareTag("Trash"))
+			if (objectHit.CompareTag("Trash"))
 			{
 				Destroy (StuffG.gameObject);
 			}
@@ -352,7 +352,7 @@ public class GeneralTrigger: MonoBehaviour {
     	if (KnifeOffTimer <= 0 && objectHit != null && objectHit.gameObject.CompareTag("Slised") && !Nesu)
 		{
 			KnifeOffTimer = KnifeAnimLength;
-			(objectHit).transform.GetComponent<Slised>().SlisedKnife();
+			objectHit.GetComponent<Slised>().SlisedKnife();
 			KnifeG.SetActive(true);
             clip.Play();
         }
