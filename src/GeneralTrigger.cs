@@ -114,7 +114,7 @@ public class GeneralTrigger: MonoBehaviour {
 		{
 			if (objectHit.CompareTag("Trash")) 
 			{
-				Destroy (StuffG.gameObject);
+				Destroy (StuffG);
 				OnButton.SetActive (true);
 				OffButton.SetActive (false);
 				Nesu = false;
@@ -136,7 +136,7 @@ public class GeneralTrigger: MonoBehaviour {
 				StuffG.name = "EmptyGlass";
 				StuffG.transform.position = objectHit.transform.position;
 				StuffG.transform.rotation = objectHit.transform.rotation;
-				StuffG.gameObject.GetComponent<Rigidbody> ().isKinematic = true;
+				StuffG.GetComponent<Rigidbody> ().isKinematic = true;
 				OnButton.SetActive (true);
 				OffButton.SetActive (false);
 				Nesu = false;
@@ -152,10 +152,10 @@ public class GeneralTrigger: MonoBehaviour {
 		{
 			OnButton.SetActive (true);
 			OffButton.SetActive (false);
-			StuffG.gameObject.GetComponent<Rigidbody> ().isKinematic = false;
+			StuffG.GetComponent<Rigidbody> ().isKinematic = false;
 			if (objectHit.CompareTag("Trash"))
 			{
-				Destroy (StuffG.gameObject);
+				Destroy (StuffG);
 			}
 			if (StuffG.name == "Trash")
 			{
@@ -166,7 +166,7 @@ public class GeneralTrigger: MonoBehaviour {
 				if (objectHit.name == "AnchorSoda") 
 				{	
 					// Layer 8 keeps the glass out of later raycasts.
-					StuffG.gameObject.layer = 8;
+					StuffG.layer = 8;
 					if (StuffG.name == "EmptyGlass" || StuffG.name == "EmptyGlass(Clone)") 
 					{
 						GM.SoundPlay ("Napitok");
@@ -198,7 +198,7 @@ public class GeneralTrigger: MonoBehaviour {
 					GM.SoundPlay ("Zharka");
 					StuffG.transform.position = objectHit.transform.position;
 					StuffG.transform.rotation = objectHit.transform.rotation;
-					StuffG.gameObject.GetComponent<Rigidbody> ().isKinematic = true;
+					StuffG.GetComponent<Rigidbody> ().isKinematic = true;
 					// The griddle button is toggled on placement and handed this patty to cook.
 					objectHit.transform.GetComponent<Anchor> ().button.GetComponent<CutletButton> ().Switcher ();
 					objectHit.transform.GetComponent<Anchor> ().button.GetComponent<CutletButton> ().OldObject = StuffG;
@@ -211,7 +211,7 @@ public class GeneralTrigger: MonoBehaviour {
 					GM.SoundPlay ("moyka");
 					StuffG.transform.position = objectHit.transform.position;
 					StuffG.transform.rotation = objectHit.transform.rotation;
-					StuffG.gameObject.GetComponent<Rigidbody> ().isKinematic = true;
+					StuffG.GetComponent<Rigidbody> ().isKinematic = true;
 				}
 			}
 			else if (StuffG.name == "Bread") 
@@ -221,7 +221,7 @@ public class GeneralTrigger: MonoBehaviour {
 					GM.SoundPlay ("Zharka");
 					StuffG.transform.position = objectHit.transform.position;
 					StuffG.transform.rotation = Quaternion.identity;
-					StuffG.gameObject.GetComponent<Rigidbody> ().isKinematic = true;
+					StuffG.GetComponent<Rigidbody> ().isKinematic = true;
 					objectHit.transform.GetComponent<Anchor> ().button.GetComponent<BreadButton> ().Switcher ();
 					objectHit.transform.GetComponent<Anchor> ().button.GetComponent<BreadButton> ().OldObject = StuffG;
 				} 
@@ -234,7 +234,7 @@ public class GeneralTrigger: MonoBehaviour {
 					GM.SoundPlay ("Fritur");
 					StuffG.transform.position = objectHit.transform.position;
 					StuffG.transform.rotation = Quaternion.identity;
-					StuffG.gameObject.GetComponent<Rigidbody> ().isKinematic = true;
+					StuffG.GetComponent<Rigidbody> ().isKinematic = true;
 					objectHit.GetComponent<FryerCrudes> ().OnPlate = StuffG;
 					objectHit.GetComponent<FryerCrudes> ().FryingGo ();
 				}
@@ -245,7 +245,7 @@ public class GeneralTrigger: MonoBehaviour {
 				{
 					StuffG.transform.position = objectHit.transform.position;
 					StuffG.transform.rotation = Quaternion.Euler(0,0,90);
-					StuffG.gameObject.GetComponent<Rigidbody> ().isKinematic = true;
+					StuffG.GetComponent<Rigidbody> ().isKinematic = true;
 					if (ForYourGamburger == null)
 					{
 						ForYourGamburger = Instantiate (ForYourGamburgerInst);
@@ -271,7 +271,7 @@ public class GeneralTrigger: MonoBehaviour {
 						FG.YourHamburger[0] = Ingr.BulkaDno;
 							StuffG.transform.position = objectHit.transform.position;
 							StuffG.transform.rotation = Quaternion.Euler(90,0,0);
-							Destroy (StuffG.gameObject.GetComponent<Rigidbody> ());
+							Destroy (StuffG.GetComponent<Rigidbody> ());
 							bulochka++;
 							// A new holder for the player's order starts with each bottom bun.
 							ForYourGamburger = Instantiate (ForYourGamburgerInst);
@@ -282,7 +282,7 @@ public class GeneralTrigger: MonoBehaviour {
 					{
 						StuffG.transform.position = objectHit.transform.position;
 						StuffG.transform.rotation = Quaternion.identity;
-						Destroy (StuffG.gameObject.GetComponent<Rigidbody>());
+						Destroy (StuffG.GetComponent<Rigidbody>());
 						if (StuffG.name == "CutletFried(Clone)")
 						{
 							FG.YourHamburger[bulochka] = Ingr.Meat;
@@ -290,21 +290,21 @@ public class GeneralTrigger: MonoBehaviour {
 							// 0.02 higher.
 							StuffG.transform.position = StuffG.transform.position + new Vector3 (0, bulochka*0.01f, 0);
 							StuffG.transform.parent = ForYourGamburger.transform;
-							Destroy (StuffG.gameObject.GetComponent<Rigidbody>());
+							Destroy (StuffG.GetComponent<Rigidbody>());
 						}
 						if (StuffG.name == "sliced cheese")
 						{
 							FG.YourHamburger[bulochka] = Ingr.Cheese;							
 							StuffG.transform.position = StuffG.transform.position + new Vector3 (0, bulochka*0.005f, 0);
 							StuffG.transform.parent = ForYourGamburger.transform;
-							Destroy (StuffG.gameObject.GetComponent<Rigidbody>());
+							Destroy (StuffG.GetComponent<Rigidbody>());
 						}
 						if (StuffG.name =="onion sliced")
 						{
 							StuffG.transform.parent= null;
 							FG.YourHamburger[bulochka] = Ingr.Onion;
 							StuffG.transform.rotation = Quaternion.Euler(0,0,0);
-							Destroy (StuffG.gameObject.GetComponent<Rigidbody>());
+							Destroy (StuffG.GetComponent<Rigidbody>());
 							StuffG.transform.position = StuffG.transform.position + new Vector3 (0, bulochka*0.005f, 0);
 							StuffG.transform.parent = ForYourGamburger.transform;
 						}
@@ -313,7 +313,7 @@ public class GeneralTrigger: MonoBehaviour {
 							FG.YourHamburger[bulochka] = Ingr.Tomato;
 							StuffG.transform.parent = null;
 							StuffG.transform.rotation = Quaternion.Euler(90,0,0);
-							Destroy (StuffG.gameObject.GetComponent<Rigidbody>());
+							Destroy (StuffG.GetComponent<Rigidbody>());
 							StuffG.transform.position = StuffG.transform.position + new Vector3 (0, bulochka*0.005f, -0.03f);
 							StuffG.transform.parent = ForYourGamburger.transform;
 						}
@@ -322,7 +322,7 @@ public class GeneralTrigger: MonoBehaviour {
 							FG.YourHamburger[bulochka] = Ingr.Salat;
 							StuffG.transform.position = StuffG.transform.position + new Vector3 (0, bulochka*0.005f, 0);
 							StuffG.transform.parent = ForYourGamburger.transform;
-							Destroy (StuffG.gameObject.GetComponent<Rigidbody>());
+							Destroy (StuffG.GetComponent<Rigidbody>());
 						}
 						// The slot advances for any item from this list, including a toasted bun
 						// placed in the middle of the stack.
@@ -333,7 +333,7 @@ public class GeneralTrigger: MonoBehaviour {
 						StuffG.transform.position = objectHit.transform.position;
 						StuffG.transform.position = StuffG.transform.position + new Vector3 (0, bulochka * 0.005f, 0);
 						StuffG.transform.rotation = Quaternion.Euler(270,0,0);
-						Destroy (StuffG.gameObject.GetComponent<Rigidbody>());
+						Destroy (StuffG.GetComponent<Rigidbody>());
 						bulochka = 0;
 						StuffG.transform.parent = ForYourGamburger.transform;
 					}
