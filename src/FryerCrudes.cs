@@ -70,7 +70,7 @@ public class FryerCrudes : MonoBehaviour {
         if (Frying)
         {
             FryerTimer -= Time.deltaTime;
-            FryerTimerText.text = (FryerTimer).ToString("00");
+            FryerTimerText.text = FryerTimer.ToString("00");
             // When done, the raw fries are destroyed, a cooked FryingCrud spawns at its prefab
             // position, and one oil unit is used.
             if (FryerTimer <= 0)

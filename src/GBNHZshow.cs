@@ -129,7 +129,7 @@ public class GBNHZshow : MonoBehaviour {
             }
 
             //2 попытки на пересчет
-            if (t < (0- loadtime*1.2f)) {
+            if (t < -loadtime * 1.2f) {
                 t = updatetime;
             }
 

@@ -14,7 +14,7 @@ public class GBNHZshowReward : MonoBehaviour {
     float loadtime = 3.5f;
 	//сколько секунд ждать после запрашивания показа про загрузку
 
-	float updatetime = (10000);
+	float updatetime = 10000;
 
 	float t = 0;
     bool isPause = false;
@@ -22,7 +22,7 @@ public class GBNHZshowReward : MonoBehaviour {
 	void Awake() {
 
         // Set here, before ShowReward in this same Awake reads it.
-        loadtime = 35 / 10f;
+        loadtime = 3.5f;
         // Pushes t far above 2, so polling stops once the ad is shown.
         updatetime = 10000;
 
