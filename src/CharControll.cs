@@ -76,7 +76,6 @@ public class CharControll : MonoBehaviour {
 		if (!Walking&&!Leave)
         {
 			GamburgerTimer -= Time.deltaTime;
-			GamburgerTimer.ToString("0.00");
             // The digit for the previous frame's Minutes is lit before Minutes is recomputed, so
             // the shown minute can lag one frame.
             NumbersMinutes[Minutes].SetActive(true);
