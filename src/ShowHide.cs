@@ -5,24 +5,24 @@ public class ShowHide : MonoBehaviour
     public GameObject[] menu;
     public GameObject btn1;
     public GameObject btn2;
-    bool b = false;
+    bool menuOpen = false;
     int i;
 
     void Update() {
 
         // Rebuilt every frame. Both buttons show while any menu object is active. With an empty
         // menu array, they stay hidden.
-        b = false;
+        menuOpen = false;
 
         foreach (GameObject m in menu) {
 
             if (m.activeSelf)
             {
-                b = true;
+                menuOpen = true;
             }
         }
 
-        if (b)
+        if (menuOpen)
         {
             // The activeSelf checks skip redundant SetActive calls each frame.
             if (!btn1.activeSelf)
