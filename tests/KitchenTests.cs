@@ -6,7 +6,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each job is driven through the example's kitchen with the commands a player types.
+// Each part of the game is played through the example's kitchen with the commands a player types.
 public class KitchenTests
 {
     readonly Kitchen k = new Kitchen();
